@@ -1,0 +1,21 @@
+namespace ChartboostSDK
+{
+	public enum CBLevelType
+	{
+		/// <summary>
+		/// Starts at 1; later members follow as 2 through 5.
+		/// </summary>
+		HIGHEST_LEVEL_REACHED = 1,
+		CURRENT_AREA,
+		CHARACTER_LEVEL,
+		OTHER_SEQUENTIAL,
+		OTHER_NONSEQUENTIAL
+	}
+
+	public enum CBStatusBarBehavior
+	{
+		Ignore,
+		RespectButtons,
+		Respect
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// A helper class.
+/// </summary>
+public class GSDRoadSystem : MonoBehaviour
+{
+    
+}

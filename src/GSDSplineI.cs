@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class GSDSplineI : MonoBehaviour
+{
+    /// <summary>
+    /// Turns itself off on the first frame, so no per-frame callbacks run.
+    /// </summary>
+    void Start()
+    {
+        this.enabled = false;
+    }
+}
