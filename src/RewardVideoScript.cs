@@ -51,7 +51,7 @@ public class RewardVideoScript : MonoBehaviour {
 				
 				if (GameObject.Find ("AdCallerObject").GetComponent<AdCallerScript> ().isRewardVideo ()) {
 					
-					PlayerPrefs.SetInt ("Reward Video", 1);
+					PlayerPrefs.SetInt ("RewardVideo", 1);
 					
 					GameManager.GamePaused = true;
 					

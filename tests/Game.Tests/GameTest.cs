@@ -1,0 +1,47 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Each test starts from an empty engine, fresh PlayerPrefs and a captured log, with the
+/// start's scene builders registered.</summary>
+public abstract class GameTest
+{
+	protected readonly List<string> log = new List<string>();
+
+	protected GameTest()
+	{
+		Engine.Reset();
+		Engine.Log = log.Add;
+		Scenes.Register();
+		UnityEngine.Random.seed = 7;
+	}
+
+	protected static void Load(int scene)
+	{
+		Engine.LoadScene(scene);
+		Engine.Frame();
+	}
+
+	protected static void Key(KeyCode key)
+	{
+		Engine.Press(key);
+		Engine.Run(2 / 60f);
+	}
+
+	protected static void Click(string button)
+	{
+		Rect rect = Engine.Gui.Last(c => c.kind == "Button" && (c.text == button || c.style == button)).rect;
+		Engine.Click(rect.center.x, rect.center.y);
+		Engine.Run(2 / 60f);
+	}
+
+	protected static bool Shows(string name)
+	{
+		return Engine.Gui.Any(c => c.text == name || c.style == name || c.texture == name);
+	}
+
+	protected bool Logged(string line) { return log.Contains(line); }
+}
