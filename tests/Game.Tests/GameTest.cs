@@ -44,4 +44,19 @@ public abstract class GameTest
 	}
 
 	protected bool Logged(string line) { return log.Contains(line); }
+
+	protected static void Level(int level)
+	{
+		PlayerPrefs.SetInt("LevelMangerValue", level);
+		Load(2);
+	}
+
+	protected static GameObject[] Enemies { get { return GameObject.Find("GameManager").GetComponent<AttackBehaviorSequence>().enemyAll; } }
+	protected static GameObject Player { get { return GameObject.FindGameObjectWithTag("Player"); } }
+
+	/// <summary>Puts the enemy in the player's strike reach, in front of the player.</summary>
+	protected static void InReach(GameObject enemy)
+	{
+		enemy.transform.position = Player.transform.position + Player.transform.forward * 0.9f;
+	}
 }
