@@ -44,7 +44,7 @@ namespace UnityEngine
 
 	internal static class Physics
 	{
-		static HashSet<(Collider, Collider)> contacts = new HashSet<(Collider, Collider)>();
+		static List<(Collider, Collider)> contacts = new List<(Collider, Collider)>();
 
 		internal static void Step()
 		{
@@ -59,15 +59,17 @@ namespace UnityEngine
 			}
 			Collider[] colliders = Engine.objects.Where(o => o.activeInHierarchy)
 				.SelectMany(o => o.components.OfType<Collider>()).Where(c => c.enabled).ToArray();
-			var now = new HashSet<(Collider, Collider)>();
+			// Lists keep the messages in the colliders' order; the sets only answer membership.
+			var before = new HashSet<(Collider, Collider)>(contacts);
+			var now = new List<(Collider, Collider)>();
 			for (int i = 0; i < colliders.Length; i++)
 				for (int j = i + 1; j < colliders.Length; j++)
 				{
 					Collider a = colliders[i], b = colliders[j];
 					if (a.transform.root != b.transform.root && Vector3.Distance(Center(a), Center(b)) < a.radius + b.radius)
-						now.Add(contacts.Contains((b, a)) ? (b, a) : (a, b));
+						now.Add(before.Contains((b, a)) ? (b, a) : (a, b));
 				}
-			HashSet<(Collider, Collider)> before = contacts;
+			var ended = contacts.Except(now).ToArray();
 			contacts = now;
 			foreach (var (a, b) in now.Where(p => !before.Contains(p)))
 			{
@@ -82,8 +84,8 @@ namespace UnityEngine
 					Collide(b, a);
 				}
 			}
-			foreach (var (a, b) in before.Where(p => !now.Contains(p) && (p.Item1.isTrigger || p.Item2.isTrigger)))
-				if (!a.destroyed && !b.destroyed)
+			foreach (var (a, b) in ended)
+				if ((a.isTrigger || b.isTrigger) && !a.destroyed && !b.destroyed)
 				{
 					Engine.SendToObject(a.gameObject, "OnTriggerExit", b);
 					Engine.SendToObject(b.gameObject, "OnTriggerExit", a);

@@ -5,8 +5,8 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>Each test starts from an empty engine, fresh PlayerPrefs and a captured log, with the
-/// start's scene builders registered.</summary>
+/// <summary>Each test starts from an empty engine, fresh PlayerPrefs, no game over, clear or pause,
+/// and a captured log, with the start's scene builders registered.</summary>
 public abstract class GameTest
 {
 	protected readonly List<string> log = new List<string>();
@@ -17,6 +17,7 @@ public abstract class GameTest
 		Engine.Log = log.Add;
 		Scenes.Register();
 		UnityEngine.Random.seed = 7;
+		GameManager.GameOver = GameManager.LevelCleared = GameManager.GamePaused = false;
 	}
 
 	protected static void Load(int scene)

@@ -158,7 +158,6 @@ public class ObjectiveTests : GameTest
 	[Fact]
 	public void BagClearsTheLevelOnlyWithBothGuardsGone()
 	{
-		GameManager.LevelCleared = false;
 		GameObject bag = Touching("bag", "Untagged", 0);
 		bag.collider.isTrigger = true;
 		BagLevel1Condition condition = bag.AddComponent<BagLevel1Condition>();
@@ -179,7 +178,6 @@ public class ObjectiveTests : GameTest
 	[Fact]
 	public void GirlfriendClearsTheLevelWhenThePlayerTouchesHer()
 	{
-		GameManager.LevelCleared = false;
 		GameObject girl = Touching("girlfriend", "Untagged", 0);
 		girl.AddComponent<Rigidbody>();
 		girl.AddComponent<GirlFriendLevel2Condition>();
