@@ -145,6 +145,8 @@ public class GameManager : MonoBehaviour {
 				GoogleAnalyticsV3.instance.LogScreen("Levels Cleared");
 			}
 		GUI.DrawTexture(new Rect((Screen.width * 0.025f), (Screen.height * 0.15f),(Screen.width * 0.5f), (Screen.height * 0.7f)),gameClearTex);
+			// Written before the Next button raises the level number.
+			PlayerPrefs.SetInt("LevelsDone",PlayerPrefs.GetInt("LevelMangerValue")+1);
 			// Level 10 has no Next button.
 			if(PlayerPrefs.GetInt("LevelMangerValue") != 10 && GUI.Button(new Rect((Screen.width * 0.18f),(Screen.height * 0.325f),(Screen.width * 0.2f),(Screen.height * 0.1f)),string.Empty,gameSkin.customStyles[3])){
 				Application.LoadLevel(Application.loadedLevel);
@@ -165,7 +167,6 @@ public class GameManager : MonoBehaviour {
 				GoogleAnalyticsV3.instance.LogEvent("Game Play","Level" + PlayerPrefs.GetInt("LevelMangerValue").ToString(),"Menu Button",1);
 			}
 
-			PlayerPrefs.SetInt("LevelsDone",PlayerPrefs.GetInt("LevelMangerValue")+1);
 				
 	
 		}

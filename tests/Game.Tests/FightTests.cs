@@ -284,6 +284,7 @@ public class GameScreenTests : GameTest
 		Engine.Frame();
 		Click("next");
 		Assert.Equal(5, PlayerPrefs.GetInt("LevelMangerValue"));
+		Assert.Equal(5, PlayerPrefs.GetInt("LevelsDone"));
 		Assert.Equal(2, PlayerPrefs.GetInt("LevelsCleared"));
 		Assert.True(Logged("GoogleAnalytics.LogScreen: Level 5"));
 	}
