@@ -13,13 +13,12 @@ namespace UnityEngine
 
 	public class Material : Object
 	{
-		public Shader shader;
 		public Color color = Color.white;
 		public Texture mainTexture;
 		[NonSerialized] public Dictionary<string, object> values = new Dictionary<string, object>();
 
 		public Material() { }
-		public Material(Shader shader) { this.shader = shader; name = shader?.name; }
+		public Material(Shader shader) { name = shader?.name; }
 		public void SetFloat(string propertyName, float value) { values[propertyName] = value; }
 		public void SetVector(string propertyName, Vector2 value) { values[propertyName] = value; }
 	}

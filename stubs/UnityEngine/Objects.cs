@@ -98,8 +98,6 @@ namespace UnityEngine
 		[NonSerialized] internal List<Component> components = new List<Component>();
 		public bool activeSelf { get; internal set; } = true;
 
-		public GameObject() : this("New Game Object") { }
-
 		public GameObject(string name)
 		{
 			this.name = name;

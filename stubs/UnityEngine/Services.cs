@@ -100,7 +100,6 @@ namespace UnityEngine
 		public static string GetString(string key) { return values.TryGetValue(key, out object v) && v is string s ? s : ""; }
 		public static void SetInt(string key, int value) { values[key] = value; Save(); }
 		public static void SetString(string key, string value) { values[key] = value; Save(); }
-		public static void DeleteAll() { values.Clear(); Save(); }
 
 		static void Save()
 		{
