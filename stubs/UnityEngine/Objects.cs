@@ -34,7 +34,7 @@ namespace UnityEngine
 		}
 
 		public static void Destroy(Object o) { Destroy(o, 0f); }
-		public static void Destroy(Object o, float t) { if (o != null) Engine.destroys.Add((o, Time.time + t)); }
+		public static void Destroy(Object o, float t) { if (o != null) Engine.destroys.Add((o, Engine.time + t)); }
 		public static void DestroyImmediate(Object o) { Engine.DestroyNow(o); }
 
 		/// <summary>Copies an asset, or a GameObject with its children and components; references
@@ -166,7 +166,7 @@ namespace UnityEngine
 
 		public void InvokeRepeating(string methodName, float time, float repeatRate)
 		{
-			Engine.invokes.Add(new Engine.Invocation { owner = this, method = methodName, due = Time.time + time, rate = repeatRate });
+			Engine.invokes.Add(new Engine.Invocation { owner = this, method = methodName, due = Engine.time + time, rate = repeatRate });
 		}
 
 		public static void print(object message) { Debug.Log(message); }
