@@ -42,8 +42,8 @@ namespace UnityEngine
 		/// <summary>Clears the scene, time, input, statics of the stand-in and PlayerPrefs.</summary>
 		public static void Reset(string prefsFile = null)
 		{
-			foreach (GameObject go in objects.ToArray()) DestroyNow(go);
-			invokes.Clear(); destroys.Clear(); keys.Clear(); nextKeys.Clear(); Gui.Clear();
+			ClearScene();
+			keys.Clear(); nextKeys.Clear(); Gui.Clear();
 			click = nextClick = null;
 			time = fixedTime = 0;
 			Time.frameCount = 0;
@@ -54,11 +54,16 @@ namespace UnityEngine
 			PlayerPrefs.Open(prefsFile);
 		}
 
-		public static void LoadScene(int index)
+		static void ClearScene()
 		{
 			foreach (GameObject go in objects.ToArray()) DestroyNow(go);
 			invokes.Clear();
 			destroys.Clear();
+		}
+
+		public static void LoadScene(int index)
+		{
+			ClearScene();
 			Application.loadedLevel = index;
 			Write("Scene " + index + " loaded");
 			Scenes[index]();
