@@ -162,8 +162,8 @@ public static class Scenes
 		float[] angles = { 0, 15, -15, 30, -30 };
 		for (int level = 1; level <= 10; level++)
 		{
-			// Five enemies on a fan in front of the player, 4 units apart, so they reach the player
-			// one after another.
+			// Five enemies on a fan in front of the player, 4 units apart, so they come in one after
+			// another.
 			Vector3 player0 = sequence.PlayerSpawnPoints[level - 1].position;
 			Transform[] points = Enumerable.Range(0, 5).Select(i =>
 			{
@@ -224,7 +224,10 @@ public static class Scenes
 		attack.drawbackReturn = 1f;
 		attack.RunSpeed = 4;
 		attack.attackRand = 1.5f;
-		attack.runToAttackDistance = 0.5f;
+		// A multiple fight: the enemies wait combat-ready outside runToAttackDistance, and only the
+		// one whose turn it is closes in to attackDistance.
+		attack.runToAttackDistance = 2.5f;
+		attack.multipleFight = true;
 		attack.celebration = true;
 		attack.blockAllowed = true;
 		die.enemyHealth = 100;

@@ -79,6 +79,8 @@ public class EnemyBehaviourTests : GameTest
 		int punches = log.Count(l => l == "AudioSource.PlayOneShot: enemyPunch 0.7");
 		Engine.Run(3f);
 		Assert.True(log.Count(l => l == "AudioSource.PlayOneShot: enemyPunch 0.7") > punches);
+		Assert.Equal("enemyCombatReady", Enemies[1].animation.current);
+		Assert.True(Vector3.Distance(Enemies[1].transform.position, Player.transform.position) > 2f);
 	}
 
 	[Fact]
@@ -86,7 +88,7 @@ public class EnemyBehaviourTests : GameTest
 	{
 		Level(1);
 		Key(KeyCode.A);
-		Engine.Run(3f);
+		Engine.Run(3.5f);
 		EnemyDie enemy = Enemies[0].GetComponent<EnemyDie>();
 		Key(KeyCode.Space);
 		Engine.Run(0.1f);
