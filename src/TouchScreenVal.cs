@@ -22,12 +22,12 @@ public class TouchScreenVal {
 	}
 
 	/// <summary>
-	/// The pointer's movement in pixels since the last call while mouse button 0 is held inside the
-	/// area (a unit vector when normalized), else zero.
+	/// The pointer's movement in GUI pixels (y down) since the last call while mouse button 0 is held
+	/// inside the area (a unit vector when normalized), else zero.
 	/// </summary>
 	public Vector2 OnDragDirection (bool normalized) {
-		Vector2 pointer = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
-		if (!Input.GetMouseButton(0) || !PixelArea().Contains(new Vector2(pointer.x, Screen.height - pointer.y))) {
+		Vector2 pointer = new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y);
+		if (!Input.GetMouseButton(0) || !PixelArea().Contains(pointer)) {
 			dragging = false;
 			return Vector2.zero;
 		}

@@ -257,11 +257,11 @@ public class CoinTests : GameTest
 
 public class ScreenTests : GameTest
 {
-	static void Stroke(float fromX, float toX)
+	static void Stroke(float fromX, float toX, float fromY = 360, float toY = 360)
 	{
-		Engine.Click(fromX, 360);
+		Engine.Click(fromX, fromY);
 		Engine.Frame();
-		Engine.Click(toX, 360);
+		Engine.Click(toX, toY);
 		Engine.Frame();
 		Engine.Frame();
 	}
@@ -270,16 +270,21 @@ public class ScreenTests : GameTest
 	public void DragMovesTheCrosshairWithinTheScreenWhileMoving()
 	{
 		CrosshairAimMovable aim = new GameObject("aim").AddComponent<CrosshairAimMovable>();
-		aim.touchCrosshairAim = new TouchScreenVal { area = new Rect(0, 0, 1, 1), texture = new Texture { name = "touchArea" } };
+		aim.touchCrosshairAim = new TouchScreenVal { area = new Rect(0.5f, 0, 0.5f, 1), texture = new Texture { name = "touchArea" } };
 		aim.crosshair = new Texture { name = "crosshair" };
 		CrosshairAimMovable.moving = false;
-		Stroke(0, 1279);
+		Stroke(640, 1279);
 		Assert.True(Shows("x:0 y:0"));
 		CrosshairAimMovable.moving = true;
-		Stroke(0, 1279);
-		Assert.InRange(Engine.Gui.Single(c => c.texture == "crosshair").rect.x, 60, 68);
-		for (int i = 0; i < 20; i++) Stroke(0, 1279);
-		Assert.True(Shows("x:0.9 y:0"));
+		Stroke(0, 639, 0, 719);
+		Assert.True(Shows("x:0 y:0"));
+		Stroke(640, 1279);
+		Assert.InRange(Engine.Gui.Single(c => c.texture == "crosshair").rect.x, 30, 34);
+		for (int i = 0; i < 40; i++) Stroke(640, 1279);
+		for (int i = 0; i < 40; i++) Stroke(1000, 1000, 0, 719);
+		Assert.True(Shows("x:0.9 y:0.9"));
+		Stroke(1000, 1000, 719, 0);
+		Assert.InRange(Engine.Gui.Single(c => c.texture == "crosshair").rect.y, 600, 630);
 		Assert.True(Shows("touchArea"));
 	}
 
