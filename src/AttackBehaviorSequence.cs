@@ -191,12 +191,12 @@ public class AttackBehaviorSequence : MonoBehaviour {
 
     void Update()
     {
-        // allDead also becomes true once the game is over or the level is already cleared, since
-        // the loop only clears it while neither is set.
+        // allDead also becomes true once the level is already cleared, since the loop only clears
+        // it while that flag is not set.
         allDead = true;
         for (int i = 0; i < enemyAll.Length; i++)
         {
-            if (enemyAll[i] != null && !GameManager.GameOver && !GameManager.LevelCleared)
+            if (enemyAll[i] != null && !GameManager.LevelCleared)
             {
                 allDead = false;
             }

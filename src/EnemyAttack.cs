@@ -120,9 +120,7 @@ public class EnemyAttack : MonoBehaviour {
 
 			if(animateIt  ){
 
-		  	// Random.Range with int bounds excludes the upper bound, so the last clip in attackAni
-		  	// is never picked. With 3 clips only indices 0 and 1 come up.
-		  	animation.CrossFade(attackAni[Random.Range(0,attackAni.Length-1)].name,0.2f);
+		  	animation.CrossFade(attackAni[Random.Range(0,attackAni.Length)].name,0.2f);
 				animateIt = false;
 			  	// animateIt stays false for attackRand seconds, which sets the gap between swings.
 			  	Invoke("AnimFalse", attackRand);

@@ -20,14 +20,13 @@ public class EnemyHealthBar : MonoBehaviour {
 		}
 
 		void Update () {
-
+		// Health is read as a fraction of 100, so the bar is full at 100 and eases toward the new
+		// value at rate 3 per second, once a frame.
+		healthlerp = Mathf.Lerp(healthlerp,gameObject.transform.root.gameObject.GetComponent<EnemyDie>().enemyHealth * 1 / 100f,3 * Time.deltaTime);
 		}
 
 		void OnGUI(){
 
-		// Health is read as a fraction of 100, so the bar is full at 100 and eases toward the new
-		// value at rate 3 per second.
-		healthlerp = Mathf.Lerp(healthlerp,gameObject.transform.root.gameObject.GetComponent<EnemyDie>().enemyHealth * 1 / 100f,3 * Time.deltaTime);
 		if(!GameManager.GameOver && !GameManager.LevelCleared && !GameManager.GamePaused)
 		GUI.DrawTexture(new Rect((Screen.width * 0.25f), (Screen.height * 0.04f),(Screen.width * 0.3f) * healthlerp, (Screen.height * 0.08f)),GameObject.Find("GameManager").GetComponent<GameManager>().enemyHealthBar);	
 		

@@ -284,15 +284,16 @@ public class MenuManager : MonoBehaviour {
 				}
 			}
 
-			// Only the stored value changes here. AudioListener.volume is applied from it in
-			// Start.
+			// Pressing it flips the stored value and the listener volume together.
 			if(PlayerPrefs.GetInt("Sound")==0) {
 				if (GUI.Button (new Rect(Screen.width * 0.38f,Screen.height * 0.475f,Screen.width * 0.2f,Screen.height * 0.1f),string.Empty,menuSkin.customStyles[15])) {
 					PlayerPrefs.SetInt("Sound",1);	
+					AudioListener.volume = 0.0f;
 				}
 			} else if (PlayerPrefs.GetInt ("Sound") == 1) {
 				if (GUI.Button (new Rect(Screen.width * 0.38f,Screen.height * 0.475f,Screen.width * 0.2f,Screen.height * 0.1f),string.Empty,menuSkin.customStyles[16])) {
 					PlayerPrefs.SetInt("Sound",0);
+					AudioListener.volume = 1.0f;
 				}
 			}
 

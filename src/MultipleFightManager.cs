@@ -27,6 +27,7 @@ public class MultipleFightManager : MonoBehaviour {
 	void myTurnCheck () {
 
 		min = 1000;
+		indexMin = -1;
 
 		for (int i=0; i<allEnemies.Length; i++) {
 			if (allEnemies[i] != null && !GameManager.GameOver){
@@ -34,7 +35,7 @@ public class MultipleFightManager : MonoBehaviour {
 			}
 			else{
 				// Empty slots, or every slot once the game is over, get 1000 plus the index, which
-				// never beats the starting min of 1000.
+				// never beats the starting min of 1000, so then no enemy has the turn.
 				betDistance[i] = 1000 + i;
 			}
 		}

@@ -33,8 +33,8 @@ public class PatrolingEnemy : MonoBehaviour {
 
 		gameObject.rigidbody.useGravity = false;
 		rigidbody.constraints = RigidbodyConstraints.FreezePositionY;
-		rigidbody.constraints = RigidbodyConstraints.FreezeRotationX;
-		rigidbody.constraints = RigidbodyConstraints.FreezeRotationZ;
+		rigidbody.constraints |= RigidbodyConstraints.FreezeRotationX;
+		rigidbody.constraints |= RigidbodyConstraints.FreezeRotationZ;
 
 
 	
@@ -70,7 +70,7 @@ public class PatrolingEnemy : MonoBehaviour {
 	/// patrol script disables itself.
 	/// </summary>
 	private void AttackCheck(){
-		if (Vector3.Distance (player.transform.position, gameObject.transform.position) < attackStartDistance) {
+		if (player != null && Vector3.Distance (player.transform.position, gameObject.transform.position) < attackStartDistance) {
 
 			gameObject.GetComponent<EnemyAttack>().enabled = true;
 

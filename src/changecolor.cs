@@ -13,8 +13,8 @@ public class changecolor : MonoBehaviour {
 	}
 	void Update()
 	{
-		// With duration 2, lerp runs 0 to 0.5 and back every 2 seconds.
-		float lerp = Mathf.PingPong(Time.time, duration / 2) / duration;
+		// With duration 2, lerp runs 0 to 1 and back every 2 seconds.
+		float lerp = Mathf.PingPong(Time.time, duration / 2) / (duration / 2);
 		rend.material.color = Color.Lerp(colorStart, colorEnd, lerp);
 	}
 }

@@ -1,6 +1,10 @@
 using UnityEngine;
+using System.Collections.Generic;
 
 public class stopVehicle : MonoBehaviour {
+
+	// The markers turned off, in the order their enable_it calls come due.
+	Queue<Collider> stopMarkers = new Queue<Collider>();
 
 	// Use this for initialization
 	void Start () {
@@ -24,6 +28,7 @@ public class stopVehicle : MonoBehaviour {
 		if(other.collider.tag == "stop")
 		{ 
 			other.collider.enabled = false;
+			stopMarkers.Enqueue(other.collider);
 			transform.root.gameObject.GetComponent<TrafficSpline>().stopDueToObsticle = true;
 			// Car waits three seconds; the marker stays off three more so it can pass.
 			Invoke("start_again",3);
@@ -50,8 +55,7 @@ public class stopVehicle : MonoBehaviour {
 	
 	void enable_it()
 	{
-		// Looks up by name, so the marker must be named stop.
-		GameObject.Find ("stop").collider.enabled =true;
+		stopMarkers.Dequeue().enabled =true;
 		
 	}
 	

@@ -245,6 +245,8 @@ public class PlayerHealthTests : GameTest
 		Engine.Frame();
 		Assert.True(GameManager.GameOver && player == null);
 		Assert.NotNull(GameObject.Find("ragdoll(Clone)"));
+		Engine.Run(1.5f);
+		Assert.False(GameManager.LevelCleared);
 	}
 }
 

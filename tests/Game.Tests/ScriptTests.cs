@@ -39,6 +39,7 @@ public class MovementTests : GameTest
 		patrol.PatrolAnimation = new AnimationClip { name = "patrol" };
 		Engine.Frame();
 		Assert.Equal(1, patrol.routeDecision);
+		Assert.Equal(RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezeRotationX | RigidbodyConstraints.FreezeRotationZ, guard.rigidbody.constraints);
 		while (Vector3.Distance(guard.transform.position, patrol.target[1].position) >= 2 && Time.time < 20) Engine.Frame();
 		Engine.Frame();
 		Assert.Equal(0, patrol.routeDecision);
@@ -116,7 +117,7 @@ public class MovementTests : GameTest
 		Assert.Equal(stoppedAt, car.transform.position.z);
 		Engine.Run(0.2f);
 		Assert.True(car.transform.position.z < stoppedAt);
-		var stop = new GameObject("stop") { tag = "stop" };
+		var stop = new GameObject("stop sign") { tag = "stop" };
 		stop.AddComponent<Collider>();
 		stop.transform.position = new Vector3(0, 0, 8);
 		Engine.Run(3f);
@@ -356,7 +357,7 @@ public class HelperTests : GameTest
 		colour.colorEnd = new Color(1, 1, 1);
 		Transform background = new GameObject("bg").AddComponent<bg>().transform;
 		Engine.Run(1f);
-		Assert.InRange(colour.rend.material.color.r, 0.48f, 0.5f);
+		Assert.InRange(colour.rend.material.color.r, 0.96f, 1f);
 		Engine.Run(1f);
 		Assert.InRange(colour.rend.material.color.r, 0f, 0.02f);
 		Assert.Equal(new Vector3(1280, 720, 1), background.localScale);
