@@ -13,8 +13,7 @@ public class EnemyHealthBar : MonoBehaviour {
 		// Checks once a second, since the turn can move to another enemy during the fight.
 		InvokeRepeating("CheckFightStatus",1f,1f);
 		once = true;
-		Vector3 localScaled = new Vector3(0f,0f,0f);
-		transform.localScale = localScaled;
+		transform.localScale = Vector3.zero;
 		healthlerp = 1f;
 
 		}

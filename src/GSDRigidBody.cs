@@ -13,7 +13,7 @@ public class GSDRigidBody : MonoBehaviour
         if(RB != null)
 		{
             // Strips any Rigidbody in Awake, before any Start runs.
-            DestroyImmediate((UnityEngine.Object)RB);
+            DestroyImmediate(RB);
         }
     }
 }

@@ -27,7 +27,7 @@ public class arrowThrowDamage : MonoBehaviour {
 			gameObject.rigidbody.AddForce (transform.forward * 400 * Time.fixedDeltaTime);
 			// Each step, the knife turns toward the current enemy, one unit above its position.
 			if(GameObject.Find("GameManager").GetComponent<AttackBehaviorSequence>().enemyAll[AttackBehaviorSequence.fightIndex]!=null)
-				transform.LookAt(GameObject.Find("GameManager").GetComponent<AttackBehaviorSequence>().enemyAll[AttackBehaviorSequence.fightIndex].transform.position+new Vector3(0,1,0));
+				transform.LookAt(GameObject.Find("GameManager").GetComponent<AttackBehaviorSequence>().enemyAll[AttackBehaviorSequence.fightIndex].transform.position+Vector3.up);
 
 		}
 		else if(gameObject.tag=="bullet" && bulletDone)

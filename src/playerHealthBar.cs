@@ -7,9 +7,8 @@ public class playerHealthBar : MonoBehaviour {
 	// Use this for initialization
 	void Start () 
 	{
-		Vector3 scaleChange =new Vector3(0,0,0);
 		// Zero scale hides this object; only the OnGUI bar shows.
-		transform.localScale = scaleChange;
+		transform.localScale = Vector3.zero;
 		healthlerp = 1f;
 	}
 	

@@ -11,13 +11,13 @@ public class ragdollCelebrationNinjaSwords : MonoBehaviour {
 		
 		// Unset keys read as 0; stored indices must stay within swordsAtHand and ninjaCloths.
 		swordsAtHand[PlayerPrefs.GetInt("WeaponSelected")].SetActive(true);
-        GameObject.Find("ninja").renderer.material.mainTexture = ninjaCloths[(int)PlayerPrefs.GetInt("ClothSelected")];
+        GameObject.Find("ninja").renderer.material.mainTexture = ninjaCloths[PlayerPrefs.GetInt("ClothSelected")];
 		
 		Invoke("update",.001f);
 	}
 	
 	void update()
 	{
-		GameObject.Find("ninja").renderer.material.mainTexture = ninjaCloths[(int)PlayerPrefs.GetInt("ClothSelected")];
+		GameObject.Find("ninja").renderer.material.mainTexture = ninjaCloths[PlayerPrefs.GetInt("ClothSelected")];
 	}
 }
